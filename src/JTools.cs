@@ -485,12 +485,12 @@ public class JTools : MonoBehaviour
 		allExistingGameobjects.Clear();
 		T[] array = Resources.FindObjectsOfTypeAll<T>();
 		int num = 0;
-		getInstance().AddKillFeedback("LOADED " + allExistingGameobjects.Count + " OBJECTS FROM DATABASE");
 		T[] array2 = array;
 		foreach (T val in array2)
 		{
 			allExistingGameobjects.Add(((Object)((Component)val).gameObject).name + num++, ((Component)val).gameObject);
 		}
+		getInstance().AddKillFeedback("LOADED " + allExistingGameobjects.Count + " OBJECTS FROM DATABASE");
 		SendNotif("LOADED " + allExistingGameobjects.Count + " OBJECTS FROM DATABASE");
 	}
 

@@ -1,0 +1,4 @@
+public class GlobalCanvasSingleton : Singleton<GlobalCanvasSingleton>
+{
+	public UIMessageBox UIMessageBox;
+}

@@ -1,0 +1,12 @@
+using TMPro;
+using UnityEngine;
+
+public class KillFeedback : MonoBehaviour
+{
+	public TextMeshProUGUI text;
+
+	public void AddRekt(string rekt)
+	{
+		text.text = rekt;
+	}
+}
