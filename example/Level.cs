@@ -136,8 +136,8 @@ public static class Level
 	}
 
 	/// <summary>
-	/// Handles one typed line, runs a frame and returns what changed: the objects made and
-	/// destroyed, then each changed line of State. The log lines are printed as they are logged.
+	/// Handles one typed line, runs a frame and returns what changed: the objects made (the root of
+	/// each copy) and destroyed, then each changed line of State. The log lines are printed as they are logged.
 	/// </summary>
 	public static string Step(string line)
 	{
@@ -159,7 +159,8 @@ public static class Level
 		}
 		Engine.RunFrame();
 		StringBuilder report = new StringBuilder();
-		foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>().Where(go => !before.Contains(go)))
+		List<GameObject> made = Resources.FindObjectsOfTypeAll<GameObject>().Where(go => !before.Contains(go)).ToList();
+		foreach (GameObject go in made.Where(go => !made.Contains(go.transform.parent?.gameObject)))
 		{
 			report.AppendLine("made: " + go.name + " at " + go.transform.position);
 		}

@@ -10,8 +10,12 @@ public class Weapon : MonoBehaviour
 
 	private void Update()
 	{
+		if (!Input.GetMouseButtonDown(0))
+		{
+			return;
+		}
 		Transform head = Player.localPlayer.m_head.transform;
-		if (!Input.GetMouseButtonDown(0) || !Physics.Raycast(head.position, head.forward, out RaycastHit hit))
+		if (!Physics.Raycast(head.position, head.forward, out RaycastHit hit))
 		{
 			return;
 		}
