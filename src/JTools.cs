@@ -21,7 +21,7 @@ public class JTools : MonoBehaviour
 		ROOT_NAME
 	}
 
-	public Dictionary<string, GameObject> allExistingGameobjects;
+	public Dictionary<string, GameObject> allExistingGameobjects = new Dictionary<string, GameObject>();
 
 	private string filter;
 
@@ -91,7 +91,7 @@ public class JTools : MonoBehaviour
 	public static void LoadScene(int sceneNum)
 	{
 		AsyncOperation val = SceneManager.LoadSceneAsync(sceneNum);
-		UnityEngine.Debug.Log((object)SceneManager.GetSceneAt(sceneNum).path);
+		UnityEngine.Debug.Log((object)SceneUtility.GetScenePathByBuildIndex(sceneNum));
 		UnityEngine.Debug.Log((object)val);
 		UnityEngine.Debug.Log((object)val.progress);
 	}
@@ -375,9 +375,14 @@ public class JTools : MonoBehaviour
 		foreach (GameObject val in array2)
 		{
 			// A running counter is appended to each name, so duplicate names get unique keys, e.g.
-			// "Cube0", "Cube1".
+			// "Cube0", "Cube1"; it skips a key that a name ending in digits already made.
+			while (allExistingGameobjects.ContainsKey(((Object)val).name + num))
+			{
+				num++;
+			}
 			allExistingGameobjects.Add(((Object)val).name + num++, val);
 		}
+		firstFrame = true;
 	}
 
 	public void AddKillFeedback(string s)
@@ -399,11 +404,9 @@ public class JTools : MonoBehaviour
 			int num = 0;
 			int num2 = 0;
 			string text = filter;
-			// The filter is rebuilt only when the text changes or firstFrame is set, so the lists
-			// are not rescanned every frame.
+			// The filter is rebuilt only when the text changes or firstFrame is set by a database
+			// load, so the lists are not rescanned every frame.
 			filter = GUI.TextField(new Rect(0f, 0f, (float)Screen.width / 4f, 30f), filter);
-			// Requires a loaded database; allExistingGameobjects and filteredList are null before
-			// one is loaded.
 			if (!filter.Equals(text) || firstFrame)
 			{
 				firstFrame = false;
@@ -420,9 +423,8 @@ public class JTools : MonoBehaviour
 			foreach (string entry in filteredList)
 			{
 				num2++;
-				// Shows entries from page*20 onwards; the counter is pre-incremented, so the
-				// boundary entry of the previous page repeats.
-				if (num2 < page * 20)
+				// Skips the 21 entries of each earlier page; the counter is pre-incremented.
+				if (num2 <= page * 21)
 				{
 					continue;
 				}
@@ -488,8 +490,13 @@ public class JTools : MonoBehaviour
 		T[] array2 = array;
 		foreach (T val in array2)
 		{
+			while (allExistingGameobjects.ContainsKey(((Object)((Component)val).gameObject).name + num))
+			{
+				num++;
+			}
 			allExistingGameobjects.Add(((Object)((Component)val).gameObject).name + num++, ((Component)val).gameObject);
 		}
+		firstFrame = true;
 		getInstance().AddKillFeedback("LOADED " + allExistingGameobjects.Count + " OBJECTS FROM DATABASE");
 		SendNotif("LOADED " + allExistingGameobjects.Count + " OBJECTS FROM DATABASE");
 	}
@@ -505,8 +512,9 @@ public class JTools : MonoBehaviour
 
 	public void CreatePlayerObject()
 	{
-		// Looks up a fixed key from the counter-suffixed database; the key exists only if that
-		// database was loaded.
+		// Loads the database of the new scene, then looks up a fixed key of its counter-suffixed
+		// names.
+		getInstance().loadDatabaseOfEverything();
 		Object.Instantiate<GameObject>(getInstance().allExistingGameobjects["Player2229"]);
 	}
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -33,6 +32,8 @@ public class ConsoleTests : WorldTest
 	[Fact]
 	public void SpawnMenuPagesItsEntriesAndSpawnsAtTheHead()
 	{
+		Run("delgun");
+		Assert.Equal("[] | (0) | (assets: 0) | x", Seen("spawn menu"));
 		Run("loaddb");
 		string[] menu = Seen("spawn menu").Split(" | ");
 		Assert.Equal(26, menu.Length);
@@ -45,7 +46,7 @@ public class ConsoleTests : WorldTest
 	public void SpawnMenuFiltersPagesAndCloses()
 	{
 		Run("loaddb", "/click >", "");
-		Assert.StartsWith("[] | Icon19 | Highlight20 |", Seen("spawn menu"));
+		Assert.StartsWith("[] | Text21 |", Seen("spawn menu"));
 		Assert.Contains("| < | (1) |", Seen("spawn menu"));
 		Run("/click <", "");
 		Assert.Contains("| (0) | > |", Seen("spawn menu"));
@@ -138,12 +139,31 @@ public class ConsoleTests : WorldTest
 	}
 
 	[Fact]
-	public void SloadCopiesPlayer2229HalfASecondLater()
+	public void SloadCopiesPlayer2229OfTheNewSceneHalfASecondLater()
 	{
-		JTools.getInstance().allExistingGameobjects = new Dictionary<string, GameObject> { ["Player2229"] = Player.localPlayer.gameObject };
+		while (Resources.FindObjectsOfTypeAll<GameObject>().Length < 2229)
+		{
+			new GameObject("Filler");
+		}
+		new GameObject("Player");
 		JTools.HandleCommand("sload 0");
 		Assert.Equal("MainMenu", Seen("scene"));
 		Assert.Contains("made: Player(Clone)", Run(""));
+	}
+
+	[Fact]
+	public void DatabasesKeepEveryObjectWhenANameEndsInDigits()
+	{
+		for (int i = 0; i < 10; i++)
+		{
+			GameObject.CreatePrimitive(PrimitiveType.Cube);
+		}
+		Resources.FindObjectsOfTypeAll<Collider>()[0].gameObject.name = "Cube1";
+		Player.localPlayer.m_hip.gameObject.name = "Cube3";
+		Run("loaddb");
+		Assert.Equal(Resources.FindObjectsOfTypeAll<GameObject>().Length, JTools.getInstance().allExistingGameobjects.Count);
+		Run("loadtype colliders");
+		Assert.Equal("LOADED 13 OBJECTS FROM DATABASE", Seen("kill feedback"));
 	}
 
 	[Fact]

@@ -275,8 +275,11 @@ namespace UnityEngine.SceneManagement
 			return new AsyncOperation { progress = 1f };
 		}
 
-		public static Scene GetSceneAt(int index) => Engine.scenes[index];
-
 		public static Scene[] GetAllScenes() => Engine.scenes.ToArray();
+	}
+
+	public static class SceneUtility
+	{
+		public static string GetScenePathByBuildIndex(int buildIndex) => Engine.scenes[buildIndex].path;
 	}
 }
