@@ -56,18 +56,18 @@ public class JTools : MonoBehaviour
 	{
 		// Renderer.materials returns per-renderer instances, so the recolour affects only this
 		// player's meshes, not shared materials.
-		foreach (MeshRenderer meshRenderer in ((Component)((Component)Player.localPlayer).transform.root).GetComponentsInChildren<MeshRenderer>())
+		foreach (MeshRenderer meshRenderer in Player.localPlayer.transform.root.GetComponentsInChildren<MeshRenderer>())
 		{
-			for (int j = 0; j < ((Renderer)meshRenderer).materials.Length; j++)
+			for (int j = 0; j < meshRenderer.materials.Length; j++)
 			{
-				((Renderer)meshRenderer).materials[j].color = color;
+				meshRenderer.materials[j].color = color;
 			}
 		}
-		foreach (SkinnedMeshRenderer skinnedMeshRenderer in ((Component)((Component)Player.localPlayer).transform.root).GetComponentsInChildren<SkinnedMeshRenderer>())
+		foreach (SkinnedMeshRenderer skinnedMeshRenderer in Player.localPlayer.transform.root.GetComponentsInChildren<SkinnedMeshRenderer>())
 		{
-			for (int k = 0; k < ((Renderer)skinnedMeshRenderer).materials.Length; k++)
+			for (int k = 0; k < skinnedMeshRenderer.materials.Length; k++)
 			{
-				((Renderer)skinnedMeshRenderer).materials[k].color = color;
+				skinnedMeshRenderer.materials[k].color = color;
 			}
 		}
 	}
@@ -91,36 +91,36 @@ public class JTools : MonoBehaviour
 	public static void LoadScene(int sceneNum)
 	{
 		AsyncOperation val = SceneManager.LoadSceneAsync(sceneNum);
-		UnityEngine.Debug.Log((object)SceneUtility.GetScenePathByBuildIndex(sceneNum));
-		UnityEngine.Debug.Log((object)val);
-		UnityEngine.Debug.Log((object)val.progress);
+		Debug.Log(SceneUtility.GetScenePathByBuildIndex(sceneNum));
+		Debug.Log(val);
+		Debug.Log(val.progress);
 	}
 
 	public static void HandleCommand(string s)
 	{
-		UnityEngine.Debug.Log((object)s);
+		Debug.Log(s);
 		// Input is lower-cased first, so command words and arguments match case-insensitively.
 		s = s.ToLower();
-		string[] array = s.Split(new char[1] { ' ' });
+		string[] array = s.Split(' ');
 		if (array[0] == "load")
 		{
 			try
 			{
 				Mesh mesh = new Mesh();
-				UnityEngine.Debug.Log((object)"Loaded");
+				Debug.Log("Loaded");
 				GameObject val = GameObject.CreatePrimitive(PrimitiveType.Cube);
 				val.GetComponent<MeshFilter>().mesh = mesh;
-				UnityEngine.Debug.Log((object)"Created stuff");
-				UnityEngine.Debug.Log((object)"Mesh loaded");
+				Debug.Log("Created stuff");
+				Debug.Log("Mesh loaded");
 				val.AddComponent<MeshCollider>();
-				UnityEngine.Debug.Log((object)"Collider created");
-				UnityEngine.Object.Instantiate<GameObject>(val, ((Component)Player.localPlayer.m_hip).transform.position, Quaternion.identity, (Transform)null);
-				UnityEngine.Debug.Log((object)"Instantiated");
+				Debug.Log("Collider created");
+				Object.Instantiate(val, Player.localPlayer.m_hip.transform.position, Quaternion.identity, null);
+				Debug.Log("Instantiated");
 			}
 			catch (Exception ex)
 			{
 				SendNotif(ex.StackTrace);
-				UnityEngine.Debug.Log((object)ex);
+				Debug.Log(ex);
 			}
 		}
 		else if (array[0] == "color")
@@ -132,7 +132,7 @@ public class JTools : MonoBehaviour
 			}
 			catch (Exception ex2)
 			{
-				UnityEngine.Debug.Log((object)ex2);
+				Debug.Log(ex2);
 			}
 		}
 		if (array[0] == "rainbow")
@@ -176,7 +176,7 @@ public class JTools : MonoBehaviour
 			}
 			catch (Exception ex3)
 			{
-				UnityEngine.Debug.Log((object)ex3);
+				Debug.Log(ex3);
 			}
 			try
 			{
@@ -195,7 +195,7 @@ public class JTools : MonoBehaviour
 		}
 		if (array[0] == "launch")
 		{
-			((Component)Player.localPlayer).GetComponent<Skydiving>().Launch(Vector3.up * float.Parse(array[1]));
+			Player.localPlayer.GetComponent<Skydiving>().Launch(Vector3.up * float.Parse(array[1]));
 		}
 		// Only "colliders", "mesh" or no second word are accepted; any other word returns before
 		// later commands.
@@ -216,36 +216,30 @@ public class JTools : MonoBehaviour
 				default:
 					return;
 				}
-				UnityEngine.Debug.Log((object)type);
+				Debug.Log(type);
 			}
 		}
 		if (array[0] == "exsc" && array.Length > 1)
 		{
 			Scene[] allScenes = SceneManager.GetAllScenes();
 			StreamWriter streamWriter = new StreamWriter(array[1] + ".csv");
-			Scene[] array2 = allScenes;
-			for (int i = 0; i < array2.Length; i++)
+			foreach (Scene val in allScenes)
 			{
-				Scene val = array2[i];
-				((TextWriter)streamWriter).WriteLine(val.name + "," + val.buildIndex);
-				UnityEngine.Debug.Log((object)"FOUND SCENE!");
+				streamWriter.WriteLine(val.name + "," + val.buildIndex);
+				Debug.Log("FOUND SCENE!");
 			}
-			((TextWriter)streamWriter).Flush();
-			((TextWriter)streamWriter).Close();
+			streamWriter.Flush();
+			streamWriter.Close();
 		}
 		if (array[0] == "loadtype" && array.Length > 1)
 		{
-			string text = array[1];
-			if (!(text == "colliders"))
-			{
-				if (text == "mesh")
-				{
-					getInstance().LoadDatabaseContainingEverythingOfType<Renderer>();
-				}
-			}
-			else
+			if (array[1] == "colliders")
 			{
 				getInstance().LoadDatabaseContainingEverythingOfType<Collider>();
+			}
+			else if (array[1] == "mesh")
+			{
+				getInstance().LoadDatabaseContainingEverythingOfType<Renderer>();
 			}
 		}
 		// Passing 1/0/true/false sets whether the list is always shown; the menu visibility flips
@@ -294,19 +288,19 @@ public class JTools : MonoBehaviour
 			{
 				if (array[1] == "parent")
 				{
-					UnityEngine.Debug.Log((object)"NAMEGUN PARENT");
+					Debug.Log("NAMEGUN PARENT");
 					namegun = NamegunState.PARENT_NAME;
 				}
 				else if (array[1] == "root")
 				{
-					UnityEngine.Debug.Log((object)"NAMEGUN ROOT");
+					Debug.Log("NAMEGUN ROOT");
 					namegun = NamegunState.ROOT_NAME;
 				}
 				// This is a separate if, not an else, so "name" or "on" set NAME even after the
 				// checks above.
 				if (array[1] == "name" || array[1] == "on")
 				{
-					UnityEngine.Debug.Log((object)"NAMEGUN NAME");
+					Debug.Log("NAMEGUN NAME");
 					namegun = NamegunState.NAME;
 				}
 				if (array[1] == "off")
@@ -337,10 +331,10 @@ public class JTools : MonoBehaviour
 			StreamWriter streamWriter2 = new StreamWriter(array[1] + ".csv");
 			foreach (string key in getInstance().allExistingGameobjects.Keys)
 			{
-				((TextWriter)streamWriter2).WriteLine(key + ",");
+				streamWriter2.WriteLine(key + ",");
 			}
-			((TextWriter)streamWriter2).Flush();
-			((TextWriter)streamWriter2).Close();
+			streamWriter2.Flush();
+			streamWriter2.Close();
 		}
 		// "!" arms the L-key spawn in LateUpdate.
 		if (array[0] == "!")
@@ -354,7 +348,7 @@ public class JTools : MonoBehaviour
 	/// </summary>
 	public static JTools getInstance()
 	{
-		if ((Object)(object)instance == (Object)null)
+		if (instance == null)
 		{
 			instance = new GameObject("JTOOLS HANDLER").AddComponent<JTools>();
 		}
@@ -371,16 +365,15 @@ public class JTools : MonoBehaviour
 		SendNotif("LOADED DATABASE OF " + array.Length);
 		allExistingGameobjects = new Dictionary<string, GameObject>();
 		int num = 0;
-		GameObject[] array2 = array;
-		foreach (GameObject val in array2)
+		foreach (GameObject val in array)
 		{
 			// A running counter is appended to each name, so duplicate names get unique keys, e.g.
 			// "Cube0", "Cube1"; it skips a key that a name ending in digits already made.
-			while (allExistingGameobjects.ContainsKey(((Object)val).name + num))
+			while (allExistingGameobjects.ContainsKey(val.name + num))
 			{
 				num++;
 			}
-			allExistingGameobjects.Add(((Object)val).name + num++, val);
+			allExistingGameobjects.Add(val.name + num++, val);
 		}
 		firstFrame = true;
 	}
@@ -406,7 +399,7 @@ public class JTools : MonoBehaviour
 			string text = filter;
 			// The filter is rebuilt only when the text changes or firstFrame is set by a database
 			// load, so the lists are not rescanned every frame.
-			filter = GUI.TextField(new Rect(0f, 0f, (float)Screen.width / 4f, 30f), filter);
+			filter = GUI.TextField(new Rect(0f, 0f, Screen.width / 4f, 30f), filter);
 			if (!filter.Equals(text) || firstFrame)
 			{
 				firstFrame = false;
@@ -428,9 +421,9 @@ public class JTools : MonoBehaviour
 				{
 					continue;
 				}
-				if (GUI.Button(new Rect(0f, (float)(num++ * 30 + 30), (float)Screen.width / 4f, 30f), entry))
+				if (GUI.Button(new Rect(0f, num++ * 30 + 30, Screen.width / 4f, 30f), entry))
 				{
-					Object.Instantiate<GameObject>(allExistingGameobjects[entry], ((Component)Player.localPlayer.m_head).transform.position, Quaternion.identity);
+					Object.Instantiate(allExistingGameobjects[entry], Player.localPlayer.m_head.transform.position, Quaternion.identity);
 				}
 				// Stops after 21 buttons; the ">" button appears only when that limit was reached.
 				if (num > 20)
@@ -438,7 +431,7 @@ public class JTools : MonoBehaviour
 					break;
 				}
 			}
-			if (page > 0 && GUI.Button(new Rect(0f, (float)(num * 30 + 30), (float)Screen.width / 20f, 30f), "<"))
+			if (page > 0 && GUI.Button(new Rect(0f, num * 30 + 30, Screen.width / 20f, 30f), "<"))
 			{
 				page--;
 				if (page < 0)
@@ -446,8 +439,8 @@ public class JTools : MonoBehaviour
 					page = 0;
 				}
 			}
-			GUI.Label(new Rect((float)Screen.width / 20f, (float)(num * 30 + 30), (float)Screen.width / 8f, 30f), page.ToString(), val);
-			if (num > 20 && GUI.Button(new Rect((float)Screen.width / 4f - (float)Screen.width / 20f, (float)(num * 30 + 30), (float)Screen.width / 20f, 30f), ">"))
+			GUI.Label(new Rect(Screen.width / 20f, num * 30 + 30, Screen.width / 8f, 30f), page.ToString(), val);
+			if (num > 20 && GUI.Button(new Rect(Screen.width / 4f - Screen.width / 20f, num * 30 + 30, Screen.width / 20f, 30f), ">"))
 			{
 				page++;
 				if (page < 0)
@@ -455,9 +448,9 @@ public class JTools : MonoBehaviour
 					page = 0;
 				}
 			}
-			GUI.Label(new Rect((float)Screen.width / 4f, 0f, (float)Screen.width / 4f, 30f), "assets: " + allExistingGameobjects.Count);
+			GUI.Label(new Rect(Screen.width / 4f, 0f, Screen.width / 4f, 30f), "assets: " + allExistingGameobjects.Count);
 			// The close button sits one row below the paging controls.
-			if (GUI.Button(new Rect(0f, (float)(++num * 30 + 30), (float)Screen.width / 4f, 30f), "x"))
+			if (GUI.Button(new Rect(0f, ++num * 30 + 30, Screen.width / 4f, 30f), "x"))
 			{
 				displaySpawnMenu = false;
 			}
@@ -466,17 +459,17 @@ public class JTools : MonoBehaviour
 
 	private void LoadGameScene(int gamemode, int index = 0)
 	{
-		UnityEngine.Debug.Log((object)"LOAD GAME SCENE");
+		Debug.Log("LOAD GAME SCENE");
 		Cursor.lockState = CursorLockMode.None;
 		// The handler survives the scene load so the delayed CreatePlayerObject call can still
 		// run.
-		Object.DontDestroyOnLoad((Object)(object)((Component)this).gameObject);
-		UnityEngine.Debug.Log((object)"PICKING GAMEMODE");
+		Object.DontDestroyOnLoad(gameObject);
+		Debug.Log("PICKING GAMEMODE");
 		SceneManager.LoadScene(gamemode);
 		Cursor.lockState = CursorLockMode.None;
-		UnityEngine.Debug.Log((object)"CREATING NEW PLAYER OBJECT");
-		((MonoBehaviour)this).Invoke("CreatePlayerObject", 0.5f);
-		UnityEngine.Debug.Log((object)"CREATED NEW PLAYER");
+		Debug.Log("CREATING NEW PLAYER OBJECT");
+		Invoke("CreatePlayerObject", 0.5f);
+		Debug.Log("CREATED NEW PLAYER");
 	}
 
 	public void LoadDatabaseContainingEverythingOfType<T>() where T : Component
@@ -487,14 +480,13 @@ public class JTools : MonoBehaviour
 		allExistingGameobjects.Clear();
 		T[] array = Resources.FindObjectsOfTypeAll<T>();
 		int num = 0;
-		T[] array2 = array;
-		foreach (T val in array2)
+		foreach (T val in array)
 		{
-			while (allExistingGameobjects.ContainsKey(((Object)((Component)val).gameObject).name + num))
+			while (allExistingGameobjects.ContainsKey(val.gameObject.name + num))
 			{
 				num++;
 			}
-			allExistingGameobjects.Add(((Object)((Component)val).gameObject).name + num++, ((Component)val).gameObject);
+			allExistingGameobjects.Add(val.gameObject.name + num++, val.gameObject);
 		}
 		firstFrame = true;
 		getInstance().AddKillFeedback("LOADED " + allExistingGameobjects.Count + " OBJECTS FROM DATABASE");
@@ -506,7 +498,7 @@ public class JTools : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.L) && toggleSpawn)
 		{
 			// Spawns the first filtered entry, so a filter must have produced at least one match.
-			Object.Instantiate<GameObject>(getInstance().allExistingGameobjects[filteredList[0]]);
+			Object.Instantiate(getInstance().allExistingGameobjects[filteredList[0]]);
 		}
 	}
 
@@ -515,7 +507,7 @@ public class JTools : MonoBehaviour
 		// Loads the database of the new scene, then looks up a fixed key of its counter-suffixed
 		// names.
 		getInstance().loadDatabaseOfEverything();
-		Object.Instantiate<GameObject>(getInstance().allExistingGameobjects["Player2229"]);
+		Object.Instantiate(getInstance().allExistingGameobjects["Player2229"]);
 	}
 
 	public void SendNamegunFeedback(GameObject go)
@@ -524,20 +516,20 @@ public class JTools : MonoBehaviour
 		switch (namegun)
 		{
 		case NamegunState.PARENT_NAME:
-			if ((Object)(object)go.transform.parent != (Object)null)
+			if (go.transform.parent != null)
 			{
-				filter = ((Object)go.transform.parent).name;
+				filter = go.transform.parent.name;
 			}
 			else
 			{
-				filter = ((Object)go).name;
+				filter = go.name;
 			}
 			break;
 		case NamegunState.NAME:
-			filter = ((Object)go).name;
+			filter = go.name;
 			break;
 		case NamegunState.ROOT_NAME:
-			filter = ((Object)go.transform.root).name;
+			filter = go.transform.root.name;
 			break;
 		}
 	}
