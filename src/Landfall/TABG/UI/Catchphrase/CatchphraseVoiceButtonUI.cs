@@ -20,19 +20,19 @@ public class CatchphraseVoiceButtonUI : MonoBehaviour, IPointerEnterHandler, IEv
 
 	public void Select(CatchPhraseVoice voice)
 	{
-		((Behaviour)m_voiceIcon).enabled = voice.Icon;
+		m_voiceIcon.enabled = voice.Icon;
 		m_voiceIcon.sprite = voice.Icon;
-		((TMP_Text)m_voiceText).text = voice.DisplayName;
+		m_voiceText.text = voice.DisplayName;
 	}
 
 	public void OnPointerEnter(PointerEventData eventData)
 	{
-		((Behaviour)m_selectionImage).enabled = true;
+		m_selectionImage.enabled = true;
 	}
 
 	public void OnPointerExit(PointerEventData eventData)
 	{
-		((Behaviour)m_selectionImage).enabled = false;
+		m_selectionImage.enabled = false;
 	}
 
 	public void OnPointerClick(PointerEventData eventData)

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -26,11 +25,11 @@ public class CatchphraseVoiceCell : MonoBehaviour, IPointerEnterHandler, IEventS
 	public GameObject Setup(CatchPhraseVoice voice)
 	{
 		this.voice = voice;
-		((Component)this).gameObject.SetActive(true);
-		((Behaviour)icon).enabled = voice.Icon;
+		gameObject.SetActive(true);
+		icon.enabled = voice.Icon;
 		icon.sprite = voice.Icon;
-		((TMP_Text)nameText).text = voice.DisplayName;
-		return ((Component)this).gameObject;
+		nameText.text = voice.DisplayName;
+		return gameObject;
 	}
 
 	public void OnPointerEnter(PointerEventData eventData)
@@ -39,14 +38,14 @@ public class CatchphraseVoiceCell : MonoBehaviour, IPointerEnterHandler, IEventS
 		// ElementAt throws.
 		if (playPreviewSound)
 		{
-			ui.PlayOneshot(((IEnumerable<KeyValuePair<string, AudioClip>>)voice.AllWords).ElementAt<KeyValuePair<string, AudioClip>>(Random.Range(0, voice.AllWords.Count)).Value);
+			ui.PlayOneshot(voice.AllWords.ElementAt(Random.Range(0, voice.AllWords.Count)).Value);
 		}
-		((Behaviour)selectedImage).enabled = true;
+		selectedImage.enabled = true;
 	}
 
 	public void OnPointerExit(PointerEventData eventData)
 	{
-		((Behaviour)selectedImage).enabled = false;
+		selectedImage.enabled = false;
 	}
 
 	public void OnPointerClick(PointerEventData eventData)
