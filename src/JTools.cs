@@ -27,7 +27,7 @@ public class JTools : MonoBehaviour
 
 	public static float hue;
 
-	public static bool rb;
+	public static bool rainbow;
 
 	public static bool toggleSpawn;
 
@@ -90,10 +90,10 @@ public class JTools : MonoBehaviour
 
 	public static void LoadScene(int sceneNum)
 	{
-		AsyncOperation val = SceneManager.LoadSceneAsync(sceneNum);
+		AsyncOperation operation = SceneManager.LoadSceneAsync(sceneNum);
 		Debug.Log(SceneUtility.GetScenePathByBuildIndex(sceneNum));
-		Debug.Log(val);
-		Debug.Log(val.progress);
+		Debug.Log(operation);
+		Debug.Log(operation.progress);
 	}
 
 	public static void HandleCommand(string s)
@@ -137,7 +137,7 @@ public class JTools : MonoBehaviour
 		}
 		if (array[0] == "rainbow")
 		{
-			rb = !rb;
+			rainbow = !rainbow;
 		}
 		// The gravity, time and launch commands parse without a guard, so missing or non-numeric
 		// arguments throw out of HandleCommand.
@@ -223,9 +223,9 @@ public class JTools : MonoBehaviour
 		{
 			Scene[] allScenes = SceneManager.GetAllScenes();
 			StreamWriter streamWriter = new StreamWriter(array[1] + ".csv");
-			foreach (Scene val in allScenes)
+			foreach (Scene scene in allScenes)
 			{
-				streamWriter.WriteLine(val.name + "," + val.buildIndex);
+				streamWriter.WriteLine(scene.name + "," + scene.buildIndex);
 				Debug.Log("FOUND SCENE!");
 			}
 			streamWriter.Flush();
@@ -365,15 +365,15 @@ public class JTools : MonoBehaviour
 		SendNotif("LOADED DATABASE OF " + array.Length);
 		allExistingGameobjects = new Dictionary<string, GameObject>();
 		int num = 0;
-		foreach (GameObject val in array)
+		foreach (GameObject go in array)
 		{
 			// A running counter is appended to each name, so duplicate names get unique keys, e.g.
 			// "Cube0", "Cube1"; it skips a key that a name ending in digits already made.
-			while (allExistingGameobjects.ContainsKey(val.name + num))
+			while (allExistingGameobjects.ContainsKey(go.name + num))
 			{
 				num++;
 			}
-			allExistingGameobjects.Add(val.name + num++, val);
+			allExistingGameobjects.Add(go.name + num++, go);
 		}
 		firstFrame = true;
 	}
@@ -392,10 +392,10 @@ public class JTools : MonoBehaviour
 	{
 		if (displaySpawnMenu)
 		{
-			GUIStyle val = GUI.skin.GetStyle("Label");
-			val.alignment = TextAnchor.MiddleCenter;
-			int num = 0;
-			int num2 = 0;
+			GUIStyle labelStyle = GUI.skin.GetStyle("Label");
+			labelStyle.alignment = TextAnchor.MiddleCenter;
+			int row = 0;
+			int entryCount = 0;
 			string text = filter;
 			// The filter is rebuilt only when the text changes or firstFrame is set by a database
 			// load, so the lists are not rescanned every frame.
@@ -415,23 +415,23 @@ public class JTools : MonoBehaviour
 			}
 			foreach (string entry in filteredList)
 			{
-				num2++;
+				entryCount++;
 				// Skips the 21 entries of each earlier page; the counter is pre-incremented.
-				if (num2 <= page * 21)
+				if (entryCount <= page * 21)
 				{
 					continue;
 				}
-				if (GUI.Button(new Rect(0f, num++ * 30 + 30, Screen.width / 4f, 30f), entry))
+				if (GUI.Button(new Rect(0f, row++ * 30 + 30, Screen.width / 4f, 30f), entry))
 				{
 					Object.Instantiate(allExistingGameobjects[entry], Player.localPlayer.m_head.transform.position, Quaternion.identity);
 				}
 				// Stops after 21 buttons; the ">" button appears only when that limit was reached.
-				if (num > 20)
+				if (row > 20)
 				{
 					break;
 				}
 			}
-			if (page > 0 && GUI.Button(new Rect(0f, num * 30 + 30, Screen.width / 20f, 30f), "<"))
+			if (page > 0 && GUI.Button(new Rect(0f, row * 30 + 30, Screen.width / 20f, 30f), "<"))
 			{
 				page--;
 				if (page < 0)
@@ -439,8 +439,8 @@ public class JTools : MonoBehaviour
 					page = 0;
 				}
 			}
-			GUI.Label(new Rect(Screen.width / 20f, num * 30 + 30, Screen.width / 8f, 30f), page.ToString(), val);
-			if (num > 20 && GUI.Button(new Rect(Screen.width / 4f - Screen.width / 20f, num * 30 + 30, Screen.width / 20f, 30f), ">"))
+			GUI.Label(new Rect(Screen.width / 20f, row * 30 + 30, Screen.width / 8f, 30f), page.ToString(), labelStyle);
+			if (row > 20 && GUI.Button(new Rect(Screen.width / 4f - Screen.width / 20f, row * 30 + 30, Screen.width / 20f, 30f), ">"))
 			{
 				page++;
 				if (page < 0)
@@ -450,7 +450,7 @@ public class JTools : MonoBehaviour
 			}
 			GUI.Label(new Rect(Screen.width / 4f, 0f, Screen.width / 4f, 30f), "assets: " + allExistingGameobjects.Count);
 			// The close button sits one row below the paging controls.
-			if (GUI.Button(new Rect(0f, ++num * 30 + 30, Screen.width / 4f, 30f), "x"))
+			if (GUI.Button(new Rect(0f, ++row * 30 + 30, Screen.width / 4f, 30f), "x"))
 			{
 				displaySpawnMenu = false;
 			}
@@ -480,13 +480,13 @@ public class JTools : MonoBehaviour
 		allExistingGameobjects.Clear();
 		T[] array = Resources.FindObjectsOfTypeAll<T>();
 		int num = 0;
-		foreach (T val in array)
+		foreach (T component in array)
 		{
-			while (allExistingGameobjects.ContainsKey(val.gameObject.name + num))
+			while (allExistingGameobjects.ContainsKey(component.gameObject.name + num))
 			{
 				num++;
 			}
-			allExistingGameobjects.Add(val.gameObject.name + num++, val.gameObject);
+			allExistingGameobjects.Add(component.gameObject.name + num++, component.gameObject);
 		}
 		firstFrame = true;
 		getInstance().AddKillFeedback("LOADED " + allExistingGameobjects.Count + " OBJECTS FROM DATABASE");

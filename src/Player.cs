@@ -17,7 +17,7 @@ public class Player : MonoBehaviour
 
 	private void Update()
 	{
-		if (JTools.rb)
+		if (JTools.rainbow)
 		{
 			JTools.RainbowUpdate();
 		}

@@ -12,7 +12,7 @@ public abstract class WorldTest
 	protected WorldTest()
 	{
 		JTools.instance = null;
-		JTools.rb = false;
+		JTools.rainbow = false;
 		JTools.toggleSpawn = false;
 		JTools.displaySpawnMenu = true;
 		JTools.deleteGun = false;
